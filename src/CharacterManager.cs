@@ -57,13 +57,13 @@ public class CharacterManager : MonoBehaviour
 			this.maxLevelReached = levelReached;
 		}
 		UnityEngine.Debug.Log("Max Level Reached: " + this.maxLevelReached);
-		if (this.maxLevelReached >= Constants.YOUNG_STATE)
+		if (this.maxLevelReached >= Constants.OLD_STATE)
 		{
 			// Each flag lets its transformation run at most once.
-			if (!this.isYoung)
+			if (!this.isOld)
 			{
-				this.isYoung = true;
-				this.SetCharacter(1);
+				this.isOld = true;
+				this.SetCharacter(3);
 			}
 		}
 		else if (this.maxLevelReached >= Constants.ADULT_STATE)
@@ -71,12 +71,12 @@ public class CharacterManager : MonoBehaviour
 			if (!this.isAdult)
 			{
 				this.isAdult = true;
-				this.SetCharacter(1);
+				this.SetCharacter(2);
 			}
 		}
-		else if (this.maxLevelReached >= Constants.OLD_STATE && !this.isOld)
+		else if (this.maxLevelReached >= Constants.YOUNG_STATE && !this.isYoung)
 		{
-			this.isOld = true;
+			this.isYoung = true;
 			this.SetCharacter(1);
 		}
 	}

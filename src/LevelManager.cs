@@ -392,7 +392,7 @@ public sealed class LevelManager : MonoBehaviour
 
         if (Utils.NonDestructibleTileCanBeGenerated(rand))
         {
-            t = new Tile(TILE_TYPE.DESTRUCTIBLE);
+            t = new Tile(TILE_TYPE.NO_DESTRUCTIBLE);
         }
         else if (Utils.PowerUpTileCanBeGenerated(rand))
         {
@@ -400,11 +400,11 @@ public sealed class LevelManager : MonoBehaviour
         }
         else if (Utils.FallingTileCanBeGenerated(rand))
         {
-            t = new Tile(TILE_TYPE.EXPLODING);
+            t = new Tile(TILE_TYPE.FALLING);
         }
         else if (Utils.PunctureTileCanBeGenerated(rand))
         {
-            t = new Tile(TILE_TYPE.ICE);
+            t = new Tile(TILE_TYPE.PUNCTURE);
         }
         else if (Utils.WarpTileCanBeGenerated(rand))
         {

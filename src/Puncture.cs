@@ -18,7 +18,7 @@ public class Puncture : Platform2D {
 			// The flag stops repeated bounces and damage while contact persists across frames;
 			// ResetHit clears it 0.1 seconds later.
 			isPunctureHit = true;
-			character.Velocity = new Vector2(character.Velocity.y, 5);
+			character.Velocity = new Vector2(character.Velocity.x, 5);
 			Invoke("ResetHit", 0.1f);
 		}
 	}
