@@ -1,6 +1,7 @@
 // A plain stand-in for the game engine's built-in components and attributes, with only the members
 // that the project calls.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -10,21 +11,8 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
 
         /// <summary>The enabled camera tagged MainCamera.</summary>
-        public static Camera main
-        {
-            get
-            {
-                foreach (GameObject gameObject in Engine.Objects)
-                {
-                    Camera camera = gameObject.GetComponent<Camera>();
-                    if (gameObject.Running && gameObject.tag == "MainCamera" && camera && camera.enabled)
-                    {
-                        return camera;
-                    }
-                }
-                return null;
-            }
-        }
+        public static Camera main =>
+            FindObjectsOfType<Camera>().FirstOrDefault(camera => camera.enabled && camera.gameObject.tag == "MainCamera");
 
         /// <summary>Orthographic projection into pixels of the screen, from the bottom left.</summary>
         public Vector3 WorldToScreenPoint(Vector3 position)
