@@ -62,8 +62,10 @@ public class FallPlatform : Platform2D {
 
     private void RestartFallPlatform()
     {
-        // Gravity is turned off before the tween so the platform stays where the tween leaves it.
+        // Gravity and the fall's speed are cleared before the tween so the platform stays where the
+        // tween leaves it.
         rig.gravityScale = 0f;
+        rig.velocity = Vector2.zero;
         iTween.MoveTo(gameObject, iTween.Hash("position", initPos, "time", 1, "easetype",
             iTween.EaseType.easeInOutQuad, "oncomplete", "OnCompleteMove", "oncompletetarget", gameObject));
     }

@@ -140,6 +140,11 @@ public sealed class LevelManager : MonoBehaviour
         {
             for (int i = 0; i < currentLevelTiles.Length; i++)
             {
+                // A tile from a failed try is replaced, so it is destroyed.
+                if (currentLevelTiles[i] != null)
+                {
+                    Destroy(currentLevelTiles[i].GameObjRef);
+                }
                 float rand = Random.value;
                 Tile tDefinitive = null;
                 // Uses the tile diagonally below to the right. The last tile has no right

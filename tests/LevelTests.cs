@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +40,22 @@ public class LevelTests
                 Assert.Contains(kinds, Play.IsDestructible);
                 Assert.Contains(kinds, k => !Play.IsDestructible(k));
             }
+        }
+
+        // With two tiles a row, rows are often drawn again; no tile of a failed try stays.
+        FieldInfo tilesPerLevel = typeof(Constants).GetField("tilesPerLevel", BindingFlags.NonPublic | BindingFlags.Static);
+        tilesPerLevel.SetValue(null, 2);
+        try
+        {
+            Play.Load("Level");
+            for (int n = 1; n <= 6; n++)
+            {
+                Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.parent && t.parent.name == "Level" + n && t.name.StartsWith("Tile")));
+            }
+        }
+        finally
+        {
+            tilesPerLevel.SetValue(null, 20);
         }
     }
 

@@ -67,6 +67,10 @@ public class PlatformTests
         Assert.True(Play.Until(() => form.transform.parent != faster.transform && faster.transform.position.y < 2, 2));
         Assert.Same(Play.Character.transform, form.transform.parent);
         Assert.True(form.Velocity.y <= -1);
+        // With nothing below, it falls until upDelay, then comes back and stays there.
+        Play.Put(100, 0.5f);
+        Scenes.Run(7f);
+        Assert.Equal(2f, faster.transform.position.y, 4);
     }
 
     [Fact]
