@@ -44,6 +44,7 @@ public class LevelTests
 
         // With two tiles a row, rows are often drawn again; no tile of a failed try stays.
         FieldInfo tilesPerLevel = typeof(Constants).GetField("tilesPerLevel", BindingFlags.NonPublic | BindingFlags.Static);
+        object given = tilesPerLevel.GetValue(null);
         tilesPerLevel.SetValue(null, 2);
         try
         {
@@ -55,7 +56,7 @@ public class LevelTests
         }
         finally
         {
-            tilesPerLevel.SetValue(null, 20);
+            tilesPerLevel.SetValue(null, given);
         }
     }
 
