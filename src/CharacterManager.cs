@@ -63,7 +63,7 @@ public class CharacterManager : MonoBehaviour
 			if (!this.isOld)
 			{
 				this.isOld = true;
-				this.SetCharacter(3);
+				this.SetCharacter((int)PLAYER_STATE.OLD);
 			}
 		}
 		else if (this.maxLevelReached >= Constants.ADULT_STATE)
@@ -71,13 +71,13 @@ public class CharacterManager : MonoBehaviour
 			if (!this.isAdult)
 			{
 				this.isAdult = true;
-				this.SetCharacter(2);
+				this.SetCharacter((int)PLAYER_STATE.ADULT);
 			}
 		}
 		else if (this.maxLevelReached >= Constants.YOUNG_STATE && !this.isYoung)
 		{
 			this.isYoung = true;
-			this.SetCharacter(1);
+			this.SetCharacter((int)PLAYER_STATE.YOUNG);
 		}
 	}
 }
