@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class CharacterManager : MonoBehaviour
@@ -43,10 +42,10 @@ public class CharacterManager : MonoBehaviour
 		this.actualPosition = this.characterModes[playerState - 1].transform.position;
 		this.characterModes[playerState].SetActive(true);
 		this.characterModes[playerState].transform.position = this.actualPosition;
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.transformationParticle, Vector3.zero, Quaternion.identity) as GameObject;
+		GameObject particle = Instantiate(this.transformationParticle, Vector3.zero, Quaternion.identity) as GameObject;
 		// Parenting keeps the particle on the new character.
-		gameObject.transform.parent = this.characterModes[playerState].transform;
-		gameObject.transform.position = this.characterModes[playerState].transform.position;
+		particle.transform.parent = this.characterModes[playerState].transform;
+		particle.transform.position = this.characterModes[playerState].transform.position;
 	}
 
 	public void ChangeStateCharacter(int levelReached)
@@ -56,7 +55,7 @@ public class CharacterManager : MonoBehaviour
 		{
 			this.maxLevelReached = levelReached;
 		}
-		UnityEngine.Debug.Log("Max Level Reached: " + this.maxLevelReached);
+		Debug.Log("Max Level Reached: " + this.maxLevelReached);
 		if (this.maxLevelReached >= Constants.OLD_STATE)
 		{
 			// Each flag lets its transformation run at most once.
