@@ -22,8 +22,8 @@ public class LevelInfo : MonoBehaviour
 
 	private void OnGUI()
 	{
-		Vector3 vector = Camera.main.WorldToScreenPoint(base.transform.position);
+		Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
 		// GUI y runs downward while screen y runs upward, hence the flip.
-		GUI.Label(new Rect(10f, (float)Screen.height - vector.y, 100f, 30f), "Age: " + this.level.ToString());
+		GUI.Label(new Rect(10f, Screen.height - screenPos.y, 100f, 30f), "Age: " + this.level.ToString());
 	}
 }

@@ -14,7 +14,7 @@ public class UIViewport : MonoBehaviour
 
 	private void Start()
 	{
-		this.mCam = base.camera;
+		this.mCam = camera;
 		if (this.sourceCamera == null)
 		{
 			this.sourceCamera = Camera.main;
@@ -25,20 +25,20 @@ public class UIViewport : MonoBehaviour
 	{
 		if (this.topLeft != null && this.bottomRight != null)
 		{
-			Vector3 vector = this.sourceCamera.WorldToScreenPoint(this.topLeft.position);
-			Vector3 vector2 = this.sourceCamera.WorldToScreenPoint(this.bottomRight.position);
+			Vector3 topLeftOnScreen = this.sourceCamera.WorldToScreenPoint(this.topLeft.position);
+			Vector3 bottomRightOnScreen = this.sourceCamera.WorldToScreenPoint(this.bottomRight.position);
 			// Viewport rect is in 0–1 screen fractions, with y taken from bottomRight because
 			// screen y rises upward. E.g. 800x600 with markers at (100,500) and (300,200): x
 			// 0.125, y 0.333, w 0.25, h 0.5.
-			Rect rect = new Rect(vector.x / (float)Screen.width, vector2.y / (float)Screen.height, (vector2.x - vector.x) / (float)Screen.width, (vector.y - vector2.y) / (float)Screen.height);
-			float num = this.fullSize * rect.height;
+			Rect rect = new Rect(topLeftOnScreen.x / Screen.width, bottomRightOnScreen.y / Screen.height, (bottomRightOnScreen.x - topLeftOnScreen.x) / Screen.width, (topLeftOnScreen.y - bottomRightOnScreen.y) / Screen.height);
+			float orthographicSize = this.fullSize * rect.height;
 			if (rect != this.mCam.rect)
 			{
 				this.mCam.rect = rect;
 			}
-			if (this.mCam.orthographicSize != num)
+			if (this.mCam.orthographicSize != orthographicSize)
 			{
-				this.mCam.orthographicSize = num;
+				this.mCam.orthographicSize = orthographicSize;
 			}
 		}
 	}
