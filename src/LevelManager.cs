@@ -157,13 +157,13 @@ public sealed class LevelManager : MonoBehaviour
                         {
                             //generate non destructible tile
                             tDefinitive = GenerateNonDestructibleTile();
-                            destructibleTileExists = true;
+                            nonDestructiblePlatformExists = true;
                         }
                         else
                         {
                             //generate destructible tile
                             tDefinitive = GenerateDestructibleTile();
-                            nonDestructiblePlatformExists = true;
+                            destructibleTileExists = true;
                         }
                     }
                     else
@@ -171,11 +171,11 @@ public sealed class LevelManager : MonoBehaviour
                         tDefinitive = GenerateRandomTile();
                         if (TileIsDestructible(tDefinitive))
                         {
-                            nonDestructiblePlatformExists = true;
+                            destructibleTileExists = true;
                         }
                         else if (TileIsNonDestructible(tDefinitive))
                         {
-                            destructibleTileExists = true;
+                            nonDestructiblePlatformExists = true;
                         }
                     }
                     // Same x formula as GenerateInitialLevel; y is this level's height.
@@ -199,13 +199,13 @@ public sealed class LevelManager : MonoBehaviour
                         {
                             //generate non destructible tile
                             tDefinitive = GenerateNonDestructibleTile();
-                            destructibleTileExists = true;
+                            nonDestructiblePlatformExists = true;
                         }
                         else
                         {
                             //generate destructible tile
                             tDefinitive = GenerateDestructibleTile();
-                            nonDestructiblePlatformExists = true;
+                            destructibleTileExists = true;
                         }
                     }
                     else
@@ -213,11 +213,11 @@ public sealed class LevelManager : MonoBehaviour
                         tDefinitive = GenerateRandomTile();
                         if (TileIsDestructible(tDefinitive))
                         {
-                            nonDestructiblePlatformExists = true;
+                            destructibleTileExists = true;
                         }
                         else if (TileIsNonDestructible(tDefinitive))
                         {
-                            destructibleTileExists = true;
+                            nonDestructiblePlatformExists = true;
                         }
                     }
                     tDefinitive.SetTilePos(new Vector3(
