@@ -143,14 +143,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; private set; } = 800;
-        public static int height { get; private set; } = 600;
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-        }
+        public static int width { get; } = 800;
+        public static int height { get; } = 600;
     }
 
     public static class GUI
